@@ -22,6 +22,15 @@ namespace UnityEngine {
 
     public abstract class PropertyAttribute : Attribute { }
 
+    public struct Rect { }
+
+    public class GUIContent {
+        public string text;
+        public GUIContent(string text) {
+            this.text = text;
+        }
+    }
+
     public class GameObject : Object {
         private readonly List<Component> components = new List<Component>();
         public int layer;
@@ -38,9 +47,7 @@ namespace UnityEngine {
         public T GetComponent<T>() {
             return components.OfType<T>().FirstOrDefault();
         }
-        /// <summary>
-        /// Adds a new component and runs its Awake, as the engine does
-        /// </summary>
+        // Runs the new component's Awake, as the engine does.
         public T AddComponent<T>() where T : Component {
             T com = Activator.CreateInstance<T>();
             com.gameObject = this;
@@ -48,9 +55,6 @@ namespace UnityEngine {
             typeof(T).GetMethod("Awake", BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)?.Invoke(com, null);
             return com;
         }
-        /// <summary>
-        /// Components of this object and its subtree; inactive objects only with includeInactive
-        /// </summary>
         public T[] GetComponentsInChildren<T>(bool includeInactive = false) {
             if (!includeInactive && !activeSelf)
                 return new T[0];
@@ -65,7 +69,7 @@ namespace UnityEngine {
         private readonly List<Transform> children = new List<Transform>();
         private Transform parentTransform;
         public Vector3 localPosition;
-        public Quaternion localRotation = new Quaternion(0, 0, 0, 1);
+        public Quaternion localRotation = new Quaternion { w = 1 };
         public Vector3 localScale = new Vector3(1, 1, 1);
 
         public Transform parent {
@@ -80,18 +84,13 @@ namespace UnityEngine {
         public Transform GetChild(int index) {
             return children[index];
         }
-        /// <summary>
-        /// Turns by euler angles in degrees, about z, then x, then y
-        /// </summary>
         public void Rotate(Vector3 eulers, Space relativeTo) {
             Turn(Numerics.Quaternion.CreateFromYawPitchRoll(Radians(eulers.y), Radians(eulers.x), Radians(eulers.z)), relativeTo);
         }
         public void Rotate(Vector3 axis, float angle, Space relativeTo) {
             Turn(Numerics.Quaternion.CreateFromAxisAngle(Numerics.Vector3.Normalize(new Numerics.Vector3(axis.x, axis.y, axis.z)), Radians(angle)), relativeTo);
         }
-        /// <summary>
-        /// Composes the turn after localRotation for Space.Self, before it for Space.World
-        /// </summary>
+        // After localRotation for Space.Self, before it for Space.World.
         private void Turn(Numerics.Quaternion turn, Space relativeTo) {
             var rotation = new Numerics.Quaternion(localRotation.x, localRotation.y, localRotation.z, localRotation.w);
             rotation = relativeTo == Space.Self ? rotation * turn : turn * rotation;
@@ -110,9 +109,7 @@ namespace UnityEngine {
             this.z = z;
         }
         public void Set(float newX, float newY, float newZ) {
-            x = newX;
-            y = newY;
-            z = newZ;
+            this = new Vector3(newX, newY, newZ);
         }
         public static Vector3 operator *(Vector3 a, float d) {
             return new Vector3(a.x * d, a.y * d, a.z * d);
@@ -124,12 +121,6 @@ namespace UnityEngine {
 
     public struct Quaternion {
         public float x, y, z, w;
-        public Quaternion(float x, float y, float z, float w) {
-            this.x = x;
-            this.y = y;
-            this.z = z;
-            this.w = w;
-        }
         public void Set(float newX, float newY, float newZ, float newW) {
             x = newX;
             y = newY;
@@ -142,9 +133,6 @@ namespace UnityEngine {
     }
 
     public static class Time {
-        /// <summary>
-        /// Seconds of the last frame, set by whoever plays the engine's part
-        /// </summary>
         public static float deltaTime;
     }
 

@@ -1,4 +1,7 @@
+using System;
+using System.IO;
 using System.Reflection;
+using UnityEditor;
 using UnityEngine;
 using Xunit;
 
@@ -54,7 +57,7 @@ public class DortanorTests {
         tr.ResetLocal(root);
         Assert.Same(tr, root.GetChild(0));
         Assert.Equal(new Vector3(0, 0, 0), tr.localPosition);
-        Assert.Equal(new Quaternion(0, 0, 0, 1), tr.localRotation);
+        Assert.Equal(new Quaternion { w = 1 }, tr.localRotation);
         Assert.Equal(new Vector3(1, 1, 1), tr.localScale);
     }
 
@@ -113,5 +116,25 @@ public class DortanorTests {
         Assert.Same(shallow.transform, root.transform.FindAllChild("Target"));
         Assert.Null(shallow.transform.FindAllChild("Target"));
         Assert.Null(((Transform)null).FindAllChild("Target"));
+    }
+
+    [Fact]
+    public void InspectorShowsFieldsUnderLabelsByIsAngle() {
+        var rotation = new GameObject("Rotator").AddComponent<DortanorMonoRotation>();
+        var serialized = new SerializedObject(rotation);
+        string Draw() {
+            var output = new StringWriter();
+            Console.SetOut(output);
+            foreach (FieldInfo field in typeof(DortanorMonoRotation).GetFields()) {
+                var drawer = new DortanorInspectorLabelDrawer { attribute = field.GetCustomAttribute<DortanorInspectorLabelAttribute>() };
+                drawer.OnGUI(new Rect(), serialized.FindProperty(field.Name), new GUIContent(field.Name));
+            }
+            return output.ToString();
+        }
+        Assert.Equal("参考坐标系: Self\n轴旋转: False\n旋转速度: (0.0, 0.0, 0.0)\n", Draw());
+        rotation.isAngle = true;
+        Assert.Equal("参考坐标系: Self\n轴旋转: True\n旋转轴: (0.0, 0.0, 0.0)\n旋转速度: 0\n", Draw());
+        var hidden = new DortanorInspectorLabelDrawer { attribute = typeof(DortanorMonoRotation).GetField("rotSpeed").GetCustomAttribute<DortanorInspectorLabelAttribute>() };
+        Assert.Equal(0, hidden.GetPropertyHeight(serialized.FindProperty("rotSpeed"), null));
     }
 }
