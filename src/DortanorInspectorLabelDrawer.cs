@@ -3,8 +3,7 @@ using UnityEditor;
 using UnityEngine;
 
 /// <summary>
-/// Draws a DortanorInspectorLabel field under its label, while the keySet that names its keyGet
-/// holds the value paired with it
+/// Draws a DortanorInspectorLabel field under its label, or hides it
 /// </summary>
 [CustomPropertyDrawer(typeof(DortanorInspectorLabelAttribute))]
 public class DortanorInspectorLabelDrawer : PropertyDrawer {
@@ -19,8 +18,7 @@ public class DortanorInspectorLabelDrawer : PropertyDrawer {
     }
 
     /// <summary>
-    /// Hidden when a field of the same object whose keySet names this keyGet holds another value
-    /// than the one paired with it
+    /// Hidden while a field whose keySet names this keyGet holds another value than the paired one
     /// </summary>
     private bool IsShown(SerializedProperty property) {
         string keyGet = ((DortanorInspectorLabelAttribute)attribute).keyGet;
