@@ -73,7 +73,6 @@ namespace UnityEngine {
         public Vector3 localScale = new Vector3(1, 1, 1);
 
         public Transform parent {
-            get => parentTransform;
             set {
                 parentTransform?.children.Remove(this);
                 parentTransform = value;
